@@ -198,7 +198,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// What the engine fills in each frame.
+	// What the engine fills in: the screen size, the frame time and the mouse.
 	public static class Screen {
 		public static int width, height;
 	}
