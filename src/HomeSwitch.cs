@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -53,7 +54,7 @@ public class HomeSwitch : MonoBehaviour {
 	/// end rather than keeping its place.
 	/// </summary>
 	public void SetCamOffset(string offset) {
-		float.TryParse(offset, out camOffsetFactor);
+		float.TryParse(offset, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out camOffsetFactor);
 	}
 	
 	
@@ -356,7 +357,7 @@ public class HomeSwitch : MonoBehaviour {
 	/// </summary>
 	private void SendTouchXY(string xy) {
 		string[] tempTouchXY = xy.Split(',');
-		Vector3 pos =  new Vector3(float.Parse(tempTouchXY[0]), Screen.height-float.Parse(tempTouchXY[1]), 0);
+		Vector3 pos =  new Vector3(float.Parse(tempTouchXY[0], CultureInfo.InvariantCulture), Screen.height-float.Parse(tempTouchXY[1], CultureInfo.InvariantCulture), 0);
 		
 		// Try to interact with Leaf.
 		RaycastHit hit;

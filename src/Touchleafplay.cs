@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 public class Touchleafplay : MonoBehaviour
@@ -7,7 +8,7 @@ public class Touchleafplay : MonoBehaviour
 	/// </summary>
 	private void SendTouchXY2(string xy) {
 		string[] tempTouchXY = xy.Split(',');
-		Vector3 pos =  new Vector3(float.Parse(tempTouchXY[0]), Screen.height-float.Parse(tempTouchXY[1]), 0);
+		Vector3 pos =  new Vector3(float.Parse(tempTouchXY[0], CultureInfo.InvariantCulture), Screen.height-float.Parse(tempTouchXY[1], CultureInfo.InvariantCulture), 0);
 	
 		// Try to interact with Leaf.
 		RaycastHit hit;

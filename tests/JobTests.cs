@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,11 @@ public class JobTests {
 			Send("Camera", "SetSimulateCamOffset", swipe);
 			Assert.Equal(x, SettledX(), 3);
 		}
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			Send("Camera", "SetSimulateCamOffset", "RIGHT");
+			Assert.Equal(0.0, SettledX(), 3);
+		} finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
 	}
 
 	[Fact]
@@ -89,6 +95,11 @@ public class JobTests {
 		Send("Camera", "SendTouchXY", "240,400");
 		Assert.Equal("ani_leafturn", O("LeafM").animation.playing);
 		Assert.False(O("LeafPlay").collider.enabled);
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			Send("Camera", "SendTouchXY", "240.5,400.5");
+			Assert.Equal("ani_leafturnfast", O("LeafM").animation.playing);
+		} finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
 	}
 
 	[Fact]
@@ -97,6 +108,12 @@ public class JobTests {
 		Send("LeafPlay", "SendTouchXY2", "120,400");
 		Assert.Equal("ani_leafturn", O("LeafPlay").animation.playing);
 		Assert.False(O("LeafPlay").renderer.enabled);
+		O("LeafPlay").renderer.enabled = true;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			Send("LeafPlay", "SendTouchXY2", "120.5,400.5");
+			Assert.False(O("LeafPlay").renderer.enabled);
+		} finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
 	}
 
 	[Fact]
