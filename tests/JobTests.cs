@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using UnityEngine;
 using Xunit;
@@ -8,6 +9,13 @@ public class JobTests {
 
 	static GameObject O(string name) { return GameObject.Find(name); }
 	static void Send(string name, string method, string message) { Assert.True(O(name).SendMessage(method, message)); }
+
+	/// <summary>Runs a step on a device whose locale writes decimals with a comma.</summary>
+	static void InCommaDecimalLocale(Action step) {
+		CultureInfo before = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try { step(); } finally { CultureInfo.CurrentCulture = before; }
+	}
 
 	/// <summary>The camera's x once it has settled on its target.</summary>
 	static float SettledX() {
@@ -31,11 +39,8 @@ public class JobTests {
 			Send("Camera", "SetSimulateCamOffset", swipe);
 			Assert.Equal(x, SettledX(), 3);
 		}
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try {
-			Send("Camera", "SetSimulateCamOffset", "RIGHT");
-			Assert.Equal(0.0, SettledX(), 3);
-		} finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+		InCommaDecimalLocale(() => Send("Camera", "SetSimulateCamOffset", "RIGHT"));
+		Assert.Equal(0.0, SettledX(), 3);
 	}
 
 	[Fact]
@@ -95,11 +100,8 @@ public class JobTests {
 		Send("Camera", "SendTouchXY", "240,400");
 		Assert.Equal("ani_leafturn", O("LeafM").animation.playing);
 		Assert.False(O("LeafPlay").collider.enabled);
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try {
-			Send("Camera", "SendTouchXY", "240.5,400.5");
-			Assert.Equal("ani_leafturnfast", O("LeafM").animation.playing);
-		} finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+		InCommaDecimalLocale(() => Send("Camera", "SendTouchXY", "240.5,400.5"));
+		Assert.Equal("ani_leafturnfast", O("LeafM").animation.playing);
 	}
 
 	[Fact]
@@ -109,11 +111,8 @@ public class JobTests {
 		Assert.Equal("ani_leafturn", O("LeafPlay").animation.playing);
 		Assert.False(O("LeafPlay").renderer.enabled);
 		O("LeafPlay").renderer.enabled = true;
-		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-		try {
-			Send("LeafPlay", "SendTouchXY2", "120.5,400.5");
-			Assert.False(O("LeafPlay").renderer.enabled);
-		} finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+		InCommaDecimalLocale(() => Send("LeafPlay", "SendTouchXY2", "120.5,400.5"));
+		Assert.False(O("LeafPlay").renderer.enabled);
 	}
 
 	[Fact]
