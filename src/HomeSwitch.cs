@@ -314,8 +314,6 @@ public class HomeSwitch : MonoBehaviour {
 		// Turn the purple and black lights on/off with the other on
 		foreach (GameObject o in GameObject.FindGameObjectsWithTag("PurpleTag"))
 		{
-			ParticleSystem p=(ParticleSystem)gameObject.GetComponent("purple");
-			
 			// Emission is set on each tagged object's own particle system, not on this object.
 			o.particleSystem.enableEmission = emit;
 		}
@@ -327,8 +325,6 @@ public class HomeSwitch : MonoBehaviour {
 		
 		foreach (GameObject o in GameObject.FindGameObjectsWithTag("LightemitTag"))
 		{
-			ParticleSystem p=(ParticleSystem)gameObject.GetComponent("colors");
-			
 			o.particleSystem.enableEmission = emit;
 		}
 	}
@@ -345,8 +341,6 @@ public class HomeSwitch : MonoBehaviour {
 		// Turn the particles in diamond trippy mode on/off
 		foreach (GameObject o in GameObject.FindGameObjectsWithTag("TrippyTag"))
 		{
-			ParticleSystem p=(ParticleSystem)gameObject.GetComponent("trippy");
-			
 			o.particleSystem.enableEmission = emit;
 		}
 	}

@@ -71,7 +71,6 @@ namespace UnityEngine {
 		}
 
 		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(string type) { return components.Find(c => c.GetType().Name == type); }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
