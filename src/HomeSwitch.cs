@@ -142,7 +142,7 @@ public class HomeSwitch : MonoBehaviour {
 		Color m_color=Color.green;
 		if (mCubesColor=="red")
 		{
-			m_color=new Color(1, 0, 0);
+			m_color=Color.red;
 		}
 		if (mCubesColor=="pink")
 		{
@@ -185,7 +185,7 @@ public class HomeSwitch : MonoBehaviour {
 		Color l_color=Color.green;
 		if (LeavesfColor=="red2")
 		{
-			l_color=new Color(1, 0, 0);
+			l_color=Color.red;
 		}
 		if (LeavesfColor=="pink2")
 		{
@@ -224,7 +224,7 @@ public class HomeSwitch : MonoBehaviour {
 		Color lm_color=Color.green;
 		if (LeavesmColor=="red2")
 		{
-			lm_color=new Color(1, 0, 0);
+			lm_color=Color.red;
 		}
 		if (LeavesmColor=="pink2")
 		{
@@ -263,7 +263,7 @@ public class HomeSwitch : MonoBehaviour {
 		Color lr_color=Color.green;
 		if (LeavesrColor=="red2")
 		{
-			lr_color=new Color(1, 0, 0);
+			lr_color=Color.red;
 		}
 		if (LeavesrColor=="pink2")
 		{

@@ -23,6 +23,7 @@ namespace UnityEngine {
 	public struct Color {
 		public float r, g, b, a;
 		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; a = 1f; }
+		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color green { get { return new Color(0, 1, 0); } }
 		public static Color magenta { get { return new Color(1, 0, 1); } }
 		public static Color cyan { get { return new Color(0, 1, 1); } }
